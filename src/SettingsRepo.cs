@@ -44,10 +44,9 @@ namespace BellaPlayer
             else
             {
                 // Automatically default to drive where BellaPlayer is running from...
-                settings.HomeDirectory = AppDomain
+                settings.HomeDirectory = Path.GetPathRoot(AppDomain
                     .CurrentDomain
-                    .BaseDirectory
-                    .Substring(0, AppDomain.CurrentDomain.BaseDirectory.IndexOf(@"\", StringComparison.Ordinal));
+                    .BaseDirectory);
                 settings.ListenUri = "http://*:80/";
                 settings.FileExtensions = "mp3,wav,ogg";
             }

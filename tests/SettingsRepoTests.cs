@@ -37,12 +37,12 @@ namespace BellaPlayer
         public void NoFileGivesDefaults()
         {
             var old = AppDomain.CurrentDomain.GetData("APP_CONTEXT_BASE_DIRECTORY");
-            AppDomain.CurrentDomain.SetData("APP_CONTEXT_BASE_DIRECTORY", @"C:\BellaPlayer\");
+            AppDomain.CurrentDomain.SetData("APP_CONTEXT_BASE_DIRECTORY", "/BellaPlayer/");
             try
             {
                 var settings = new SettingsRepo().GetSettings();
 
-                Assert.Equal("C:", settings.HomeDirectory);
+                Assert.Equal("/", settings.HomeDirectory);
                 Assert.Equal("http://*:80/", settings.ListenUri);
                 Assert.Equal("mp3,wav,ogg", settings.FileExtensions);
             }
