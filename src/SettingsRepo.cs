@@ -16,8 +16,7 @@ namespace BellaPlayer
             get
             {
                 var dir = AppDomain.CurrentDomain.BaseDirectory;
-                var settingsFile = Path.Combine(dir, SettingsFilename);
-                return settingsFile;
+                return Path.Combine(dir, SettingsFilename);
             }
         }
 
